@@ -49,6 +49,7 @@ namespace UnityEngine
 		public static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
 		public static readonly List<Touch> touches = new List<Touch> ();
 		public static Vector3 mousePosition;
+		public static Vector3 acceleration;
 
 		public static float GetAxis (string axisName) { return axes.TryGetValue (axisName, out float value) ? value : 0; }
 		public static bool GetButton (string buttonName) { return buttons.Contains (buttonName); }
