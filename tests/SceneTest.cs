@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -6,8 +5,9 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts each test on an empty scene with a fresh engine, fresh saves and the game's static flags
-/// as a new run has them; builds objects in code as a scene would hold them.
+/// Starts each test on an empty scene with a fresh engine, a fresh save and the game's static
+/// flags as a new run has them, with the example's scenes registered. Tests build their scenes as
+/// the example does.
 /// </summary>
 public abstract class SceneTest {
 	protected SceneTest () {
@@ -16,29 +16,28 @@ public abstract class SceneTest {
 		GamePlayValues.isButtonsConrtol = GamePlayValues.isSteeringConrtol = true;
 		GamePlayValues.isAccelerometerConrtol = false;
 		UINController.ispause = false;
-		PlayerLoop.scenes.AddRange (new[] { "MainMenu", "LevelSelection", "Level1", "Level2", "Level3" });
+		Scenes.Register ();
 	}
 
-	protected static T Add<T> (string name) where T : Component {
-		return new GameObject (name).AddComponent<T> ();
-	}
-
-	/// <summary>
-	/// An active object named name, with an AudioSource that is off when enabled is false.
-	/// </summary>
-	protected static GameObject Sound (string name, bool enabled = true) {
-		AudioSource source = Add<AudioSource> (name);
-		source.enabled = enabled;
-		return source.gameObject;
+	protected static T Find<T> (string name) where T : class {
+		return GameObject.Find (name).GetComponent<T> ();
 	}
 
 	/// <summary>
-	/// Gives each public GameObject field the inspector left empty an object of the field's name.
+	/// Loads a scene as the game does, and runs it for a moment.
 	/// </summary>
-	protected static T Wire<T> (T script) {
-		foreach (FieldInfo f in typeof (T).GetFields ())
-			if (f.FieldType == typeof (GameObject) && f.GetValue (script) == null)
-				f.SetValue (script, new GameObject (f.Name));
-		return script;
+	protected static void Load (string scene) {
+		Application.LoadLevel (scene);
+		PlayerLoop.Run (0.1f);
+	}
+
+	/// <summary>
+	/// A level's common objects with the brief closed, its truck returned.
+	/// </summary>
+	protected static GameObject Level () {
+		GameObject truck = Scenes.Level ();
+		PlayerLoop.Frame ();
+		Find<UINController> ("Canvas").OnBriefCross ();
+		return truck;
 	}
 }
