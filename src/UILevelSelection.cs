@@ -46,8 +46,8 @@ public class UILevelSelection : MonoBehaviour
     /// </summary>
     void Update()
     {
-        // A count of 1 keeps every lock visible. Counts above 10 (UINController can store 11 after
-        // level 10) match no branch, so all the locks stay up.
+        // A count of 1 keeps every lock visible. Counts of 10 and up (UINController stores 11
+        // after level 10) hide every lock.
         if (PlayerPrefs.GetInt("unlockedLevels") == 1)
         {
         }
@@ -113,7 +113,7 @@ public class UILevelSelection : MonoBehaviour
             lock8.gameObject.SetActive(false);
             lock9.gameObject.SetActive(false);
         }
-        else if (PlayerPrefs.GetInt("unlockedLevels") == 10)
+        else if (PlayerPrefs.GetInt("unlockedLevels") >= 10)
         {
             lock2.gameObject.SetActive(false);
             lock3.gameObject.SetActive(false);
