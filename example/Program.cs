@@ -38,9 +38,11 @@ public static class Program {
 		Find<UILevelSelection> ("Canvas").two ();
 		PlayerLoop.Run (0.5f);
 		truck = GameObject.Find ("Army Truck 2");
-		Show ("Level 2 picked after level 1: its brief is up");
-
 		UINController hud = Find<UINController> ("Canvas");
+		hud.OnBriefing ();
+		PlayerLoop.Run (0.5f);
+		Show ("Level 2 picked after level 1, and its brief opened");
+
 		hud.OnBriefCross ();
 		PlayerLoop.Run (0.5f);
 		Show ("Brief closed");

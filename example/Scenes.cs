@@ -109,7 +109,9 @@ public static class Scenes {
 		GameObject camera = Sound ("Main Camera", true);
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera> ();
-		foreach (string sound in new[] { "PickupWeapons", "TruckHit", "TruckLife", "TroopDies", "TimeOver", "LevelFailSound", "TroopsLoading" }) {
+		// These sound when a script enables them, but HealthBar plays the hit sound, so it is on.
+		Sound ("TruckHit", true);
+		foreach (string sound in new[] { "PickupWeapons", "TruckLife", "TroopDies", "TimeOver", "LevelFailSound", "TroopsLoading" }) {
 			Sound (sound, false);
 		}
 
@@ -138,8 +140,8 @@ public static class Scenes {
 		hud.PausePanel = Make ("PausePanel", false);
 		hud.CompletePanel = Make ("CompletePanel", false);
 		hud.FailPanel = Make ("FailPanel", false);
-		hud.GamePanel = Make ("GamePanel", false);
-		hud.BriefScreen = Make ("BriefScreen");
+		hud.GamePanel = Make ("GamePanel");
+		hud.BriefScreen = Make ("BriefScreen", false);
 		hud.L1 = Make ("L1", false, hud.BriefScreen);
 		hud.L2 = Make ("L2", false, hud.BriefScreen);
 		hud.L3 = Make ("L3", false, hud.BriefScreen);
@@ -150,8 +152,6 @@ public static class Scenes {
 		hud.L8 = Make ("L8", false, hud.BriefScreen);
 		hud.L9 = Make ("L9", false, hud.BriefScreen);
 		hud.L10 = Make ("L10", false, hud.BriefScreen);
-		// The scene opens on this level's brief, with the game panel behind it.
-		hud.OnBriefing ();
 
 		TimeController timer = hud.gameObject.AddComponent<TimeController> ();
 		timer.timerText = Make ("Timer", true, hud.GamePanel).AddComponent<Text> ();

@@ -32,12 +32,11 @@ public abstract class SceneTest {
 	}
 
 	/// <summary>
-	/// A level's common objects with the brief closed, its truck returned.
+	/// A level's common objects after its first frame, its truck returned.
 	/// </summary>
 	protected static GameObject Level () {
 		GameObject truck = Scenes.Level ();
 		PlayerLoop.Frame ();
-		Find<UINController> ("Canvas").OnBriefCross ();
 		return truck;
 	}
 }
