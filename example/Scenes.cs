@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes {
 
-	public static readonly string[] buildOrder = { "MainMenu", "LevelSelection", "Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "Level8", "Level9", "Level10" };
+	static readonly string[] buildOrder = { "MainMenu", "LevelSelection", "Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "Level8", "Level9", "Level10" };
 
 	/// <summary>
 	/// Registers the scenes in build order and builds each one when it loads.

@@ -22,11 +22,10 @@ namespace UnityEngine
 		public override int GetHashCode () { return base.GetHashCode (); }
 
 		/// <summary>
-		/// Removes a game object, with its children, at the end of the frame.
+		/// Removes a game object, with its children, at the end of the frame. Only game objects are
+		/// destroyed here.
 		/// </summary>
 		public static void Destroy (Object obj) {
-			if (obj is Component c)
-				obj = c.gameObject;
 			PlayerLoop.toDestroy.Add ((GameObject)obj);
 		}
 	}
@@ -128,12 +127,18 @@ namespace UnityEngine
 		}
 
 		public Vector3 position {
-			get { return parent == null ? localPosition : parent.position + parent.rotation * Vector3.Scale (parent.localScale, localPosition); }
-			set {
-				localPosition = parent == null ? value : Quaternion.Inverse (parent.rotation) * (value - parent.position);
-				if (parent != null)
-					localPosition = Vector3.Scale (localPosition, new Vector3 (1 / parent.localScale.x, 1 / parent.localScale.y, 1 / parent.localScale.z));
-			}
+			get { return parent == null ? localPosition : parent.ToWorld (localPosition); }
+			set { localPosition = parent == null ? value : parent.ToLocal (value); }
+		}
+
+		Vector3 ToWorld (Vector3 point) {
+			point = localPosition + localRotation * Vector3.Scale (localScale, point);
+			return parent == null ? point : parent.ToWorld (point);
+		}
+
+		Vector3 ToLocal (Vector3 point) {
+			point = Quaternion.Inverse (localRotation) * ((parent == null ? point : parent.ToLocal (point)) - localPosition);
+			return new Vector3 (point.x / localScale.x, point.y / localScale.y, point.z / localScale.z);
 		}
 
 		public Quaternion rotation {
@@ -247,9 +252,8 @@ namespace UnityEngine
 	}
 
 	public class Texture2D : Texture {
-		public readonly int width, height;
-
-		public Texture2D (int width, int height) { this.width = width; this.height = height; }
+		public Texture2D (int width, int height) {
+		}
 	}
 
 	public class Camera : Behaviour {

@@ -30,7 +30,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	public struct Touch {
 		public int fingerId;
@@ -71,7 +71,7 @@ namespace UnityEngine
 		public static int width = 1000, height = 560;
 	}
 
-	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, Android }
 
 	public static class Application {
 		public static RuntimePlatform platform = RuntimePlatform.Android;
