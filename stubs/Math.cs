@@ -34,6 +34,8 @@ namespace UnityEngine
 		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 
+		public float this[int index] { get { return index == 0 ? x : index == 1 ? y : z; } }
+
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 
 		/// <summary>
@@ -196,8 +198,7 @@ namespace UnityEngine
 				float near = 0, far = maxDistance;
 				bool inside = true;
 				for (int i = 0; i < 3 && near <= far; i++) {
-					float o = i == 0 ? origin.x : i == 1 ? origin.y : origin.z, v = i == 0 ? d.x : i == 1 ? d.y : d.z;
-					float lo = i == 0 ? min.x : i == 1 ? min.y : min.z, hi = i == 0 ? max.x : i == 1 ? max.y : max.z;
+					float o = origin[i], v = d[i], lo = min[i], hi = max[i];
 					inside &= o > lo && o < hi;
 					if (v == 0) {
 						if (o < lo || o > hi)

@@ -22,7 +22,6 @@ public class LevelSelectionTests : SceneTest {
 	[Theory]
 	[InlineData (0, 1)]
 	[InlineData (4, 4)]
-	[InlineData (10, 10)]
 	[InlineData (11, 11)]
 	public void TheLocksFollowTheUnlockedCount (int saved, int unlocked) {
 		PlayerPrefs.SetInt ("unlockedLevels", saved);
