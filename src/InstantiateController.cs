@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Moves toward target[i] at speed units per second and switches to the next target once within 1
-/// unit.
+/// unit, staying at the last one.
 /// </summary>
 public class InstantiateController : MonoBehaviour {
 
@@ -30,9 +30,9 @@ public class InstantiateController : MonoBehaviour {
 
 
 		float dist = Vector3.Distance (transform.position, target [i].position);
-		// Once within 1 unit the next target is chosen. At speed 5 and 60 fps each frame covers
-		// about 0.083 units.
-		if (dist < 1) {
+		// Once within 1 unit the next target, if any, is chosen. At speed 5 and 60 fps each frame
+		// covers about 0.083 units.
+		if (dist < 1 && i < target.Length - 1) {
 			i++;
 		}
 

@@ -62,8 +62,8 @@ public class ParkingLevel10 : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// This stays true every frame until Wait1 clears isFront. The truck is made kinematic so
-		// it cannot leave the triggers while troops load.
+		// Clearing isFront runs this once per arrival, so one Wait1 starts. The truck is made
+		// kinematic so it cannot leave the triggers while troops load.
 		if (isFront && isBack && isLeft && isRight) 
 		{	
 			Debug.Log("PARKING 1");
@@ -72,6 +72,7 @@ public class ParkingLevel10 : MonoBehaviour {
 			Sol1.SetActive (true);
 
 			TroopsLoading.GetComponent<AudioSource>().enabled = true;
+			isFront = false;
 			StartCoroutine(Wait1());
 		}
 
@@ -82,6 +83,7 @@ public class ParkingLevel10 : MonoBehaviour {
 			cam.GetComponent<VehicleCamera>().yRotation = 85;
 			Sol2.SetActive (true);
 			TroopsLoading.GetComponent<AudioSource>().enabled = true;
+			isFront2 = false;
 			StartCoroutine(Wait2());
 		}
 
@@ -93,6 +95,7 @@ public class ParkingLevel10 : MonoBehaviour {
 			cam.GetComponent<VehicleCamera>().yRotation = 85;
 			Sol3.SetActive (true);
 			TroopsLoading.GetComponent<AudioSource>().enabled = true;
+			isFront3 = false;
 			StartCoroutine(Wait3());
 		}
 

@@ -29,19 +29,20 @@ public class ParkingLevel2 : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        // This block runs every frame while all four flags stay true, so it starts a new wait1
-        // coroutine each frame until one of the flags drops.
+        // Clearing isFront runs this block once per arrival, so it starts one wait1 coroutine,
+        // not a new one each frame.
         if (isFront && isBack && isLeft && isRight) {
             Debug.Log ("PARKING 1");
             rb.isKinematic = true;
             cam.GetComponent<VehicleCamera> ().yRotation = 85;
 
+            isFront = false;
             StartCoroutine (wait1 ());
         }
 
-        // weapons1 is hidden by wait1 after 2 seconds, and this then runs every frame from then
-        // on, releasing the vehicle and pointing the arrow at the second bay.
-        if (weapons1.activeSelf == false) {
+        // weapons1 is hidden by wait1 after 2 seconds, and this then runs once, while isBack is
+        // still set, releasing the vehicle and pointing the arrow at the second bay.
+        if (weapons1.activeSelf == false && isBack) {
             arrow.GetComponent<TargetScript> ().target = parking2.transform;
 
             // Clearing isFront and isBack stops the first-bay block from firing again while the

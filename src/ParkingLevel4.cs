@@ -38,10 +38,11 @@ public class ParkingLevel4 : MonoBehaviour {
             // side.
             cam.GetComponent<VehicleCamera> ().yRotation = -85;
             parking1.SetActive (false);
+            isFront = false;
             StartCoroutine (Wait1 ());
         }
-        // Until Wait2 clears isFront2, this block starts a new Wait2 every frame the condition
-        // holds.
+        // Clearing isFront2 here starts one Wait2 per arrival, not a new one every frame the
+        // condition holds.
         if (isFront2 && isBack2 && isRight2 && isLeft2) {
             WeaponsSound.GetComponent<AudioSource> ().enabled = false;
             Debug.Log ("PARKING 2");
@@ -49,6 +50,7 @@ public class ParkingLevel4 : MonoBehaviour {
             cam.GetComponent<VehicleCamera> ().yRotation = 85;
             parking2.SetActive (false);
 
+            isFront2 = false;
             StartCoroutine (Wait2 ());
         }
 

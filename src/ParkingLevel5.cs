@@ -36,8 +36,8 @@ public class ParkingLevel5 : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        // Each frame this holds, S1 to S5 are re-enabled and another Wait1 starts; only clearing
-        // isFront in Wait1, 9 seconds later, stops it.
+        // Clearing isFront runs this once per arrival, so S1 to S5 are enabled and one Wait1
+        // starts; copies started on later frames would undo bay two.
         if (isFront && isBack && isLeft && isRight) {
             Debug.Log ("PARKING 1");
             TroopsLoading.GetComponent<AudioSource> ().enabled = true;
@@ -55,6 +55,7 @@ public class ParkingLevel5 : MonoBehaviour {
             S4.GetComponent<Animation> ().enabled = true;
             S5.GetComponent<InstantiateController> ().enabled = true;
             S5.GetComponent<Animation> ().enabled = true;
+            isFront = false;
             StartCoroutine (Wait1 ());
         }
         // Bay two shows soldiers2 in place of SitSoldiers at once; SitSoldiers was only shown by
@@ -68,6 +69,7 @@ public class ParkingLevel5 : MonoBehaviour {
             SitSoldiers.SetActive (false);
             soldiers2.SetActive (true);
 
+            isFront2 = false;
             StartCoroutine (Wait2 ());
         }
 
@@ -80,6 +82,7 @@ public class ParkingLevel5 : MonoBehaviour {
             parking3.SetActive (false);
             parking4.SetActive (true);
 
+            isFront3 = false;
             StartCoroutine (Wait3 ());
         }
 

@@ -29,14 +29,15 @@ public class ParkingLevel6 : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        // While all four flags hold, soldiers1 and the sound are re-enabled and Wait1 restarts
-        // each frame until Wait1 clears isFront after 10 seconds.
+        // Clearing isFront runs this once per arrival, so one Wait1 starts; copies started on
+        // later frames would undo bay two.
         if (isFront && isBack && isLeft && isRight) {
             Debug.Log ("PARKING 1");
             rb.isKinematic = true;
             cam.GetComponent<VehicleCamera> ().yRotation = -85;
             soldiers1.SetActive (true);
             TroopsLoading.GetComponent<AudioSource> ().enabled = true;
+            isFront = false;
             StartCoroutine (Wait1 ());
         }
         if (isFront2 && isBack2 && isRight2 && isLeft2) {
@@ -46,6 +47,7 @@ public class ParkingLevel6 : MonoBehaviour {
             cam.GetComponent<VehicleCamera> ().yRotation = 85;
             soldiers2.SetActive (true);
             TroopsLoading.GetComponent<AudioSource> ().enabled = true;
+            isFront2 = false;
             StartCoroutine (Wait2 ());
         }
 

@@ -48,16 +48,15 @@ public class ParkingLevel8 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// This block runs every frame while the flags stay set, so Wait1 is started once per
-		// frame, not once; only clearing isFront after the delay ends the repeats.
+		// Clearing isFront runs this block once per arrival, so Wait1 is started once, not once
+		// per frame.
 		if(isFront && isBack && isLeft && isRight )
 		{
 			rb.isKinematic = true; 
 			cam.GetComponent<VehicleCamera>().yRotation = 85f;
 			Soldier1.SetActive (true);
 			TroopsLoading.GetComponent<AudioSource> ().enabled = true;
-			// Each coroutine started here waits 5 seconds independently, so the switch to parking2
-			// repeats for as many frames as the truck stayed parked.
+			isFront = false;
 			StartCoroutine(Wait1());
 
 		}
@@ -78,8 +77,8 @@ public class ParkingLevel8 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Releases the truck after the 5 second load: clearing isFront stops the first block from
-	/// firing again, since the other three flags may still be true.
+	/// Releases the truck after the 5 second load: isFront stays clear, so the first block does
+	/// not fire again, though the other three flags may still be true.
 	/// </summary>
 	IEnumerator Wait1()
 	{

@@ -66,14 +66,15 @@ public class ParkingLevel9 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame while parked, so Wait1 is started repeatedly until its 2 second delay
-		// clears isFront.
+		// Clearing isFront runs this once per arrival, so one Wait1 starts; copies started on
+		// later frames would undo spot two.
 		if(isFront && isBack && isLeft && isRight )
 		{
 			Debug.Log ("PARKING 1");
 			rb.isKinematic = true; 
 			cam.GetComponent<VehicleCamera>().yRotation = -85f;
 
+			isFront = false;
 			StartCoroutine(Wait1());
 			
 		}
@@ -89,6 +90,7 @@ public class ParkingLevel9 : MonoBehaviour {
 			Debug.Log ("PARKING 2");
 			rb.isKinematic = true; 
 			cam.GetComponent<VehicleCamera>().yRotation = -85f;
+			isFront2 = false;
 			StartCoroutine(Wait2());
 		}
 		
@@ -98,6 +100,7 @@ public class ParkingLevel9 : MonoBehaviour {
 			WeaponsSound.GetComponent<AudioSource> ().enabled = false;
 			rb.isKinematic = true; 
 			cam.GetComponent<VehicleCamera>().yRotation = -85f;
+			isFront3 = false;
 			StartCoroutine(Wait3());
 		}
 

@@ -12,6 +12,6 @@ public class Suspension : MonoBehaviour {
 	void Update () {
 		// Offsets from the rest position captured in Start, along this part's own up axis, so
 		// offsets never build up frame over frame.
-		transform.localPosition = originalPosition + wheel.suspensionSpringPos*transform.up;
+		transform.localPosition = originalPosition + wheel.suspensionSpringPos*(transform.localRotation*Vector3.up);
 	}
 }

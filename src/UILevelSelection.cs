@@ -24,8 +24,8 @@ public class UILevelSelection : MonoBehaviour
     public GameObject loading;
     void Start()
     {
-        // Reset the time scale because the in-game screens leave it at 0 when a level is paused,
-        // failed or completed, and this scene would otherwise start frozen.
+        // Reset the time scale, which the in-game screens set to 0 while a level is paused, failed
+        // or completed, so this scene never starts frozen.
         Time.timeScale = 1;
         // PlayerPrefs.GetInt returns 0 for a missing key, so 0 here means a fresh install with
         // nothing unlocked yet.

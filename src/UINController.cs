@@ -93,7 +93,7 @@ public class UINController : MonoBehaviour
             }
             Debug.Log("LevelFail");
             // A time scale of 0 freezes physics and anything timed by deltaTime behind the result
-            // panel; restart, resume, next and the brief's cross set it back to 1.
+            // panel; menu, restart, resume, next and the brief's cross set it back to 1.
             Time.timeScale = 0;
             GamePanel.gameObject.SetActive(false);
             BriefScreen.SetActive(false);
@@ -203,6 +203,7 @@ public class UINController : MonoBehaviour
         ispause = false;
         GamePlayValues.isLevelFailed = false;
         GamePlayValues.isLevelCompleted = false;
+        Time.timeScale = 1;
         BtnSound.GetComponent<AudioSource>().Play();
         Application.LoadLevel("MainMenu");
         ADMOB.GetComponent<AndroidGoogleAdsExample>().ShowInterstitialAd();

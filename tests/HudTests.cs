@@ -39,12 +39,13 @@ public class HudTests : SceneTest {
 	}
 
 	[Fact]
-	public void MenuClearsTheResultAndLoadsTheMainMenu () {
+	public void MenuClearsTheResultUnfreezesTimeAndLoadsTheMainMenu () {
 		GamePlayValues.isLevelFailed = true;
 		PlayerLoop.Frame ();
 		hud.OnMenuClick ();
 		PlayerLoop.Frame ();
 		Assert.False (GamePlayValues.isLevelFailed);
+		Assert.Equal (1, Time.timeScale);
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
 	}
 

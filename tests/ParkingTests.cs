@@ -53,8 +53,8 @@ public class ParkingTests : SceneTest {
 	}
 
 	/// <summary>
-	/// Each bay's loading takes the seconds given; the test waits twice that, for the loads that
-	/// start on every frame the truck stands there.
+	/// Each bay's loading takes the seconds given, and holds the truck till it ends; the truck parks
+	/// in the next bay as soon as it opens.
 	/// </summary>
 	[Theory]
 	[InlineData (typeof (ParkingLevel2), new[] { 2f, 1.5f })]
@@ -70,7 +70,8 @@ public class ParkingTests : SceneTest {
 			Park (bay);
 			PlayerLoop.Run (loadSeconds[bay] - 0.1f);
 			Assert.False (GamePlayValues.isLevelCompleted);
-			PlayerLoop.Run (loadSeconds[bay] + 0.2f);
+			Assert.True (truck.GetComponent<Rigidbody> ().isKinematic);
+			PlayerLoop.Run (0.2f);
 			if (bay + 1 < loadSeconds.Length) {
 				AssertOpens ("parking" + (bay + 2));
 			}
@@ -111,7 +112,7 @@ public class ParkingTests : SceneTest {
 	}
 
 	[Fact]
-	public void ASoldierWalksToEachOfItsTargetsInTurnAtItsSpeed () {
+	public void ASoldierWalksToEachOfItsTargetsInTurnAtItsSpeedAndStaysAtTheLast () {
 		InstantiateController soldier = Scenes.Make ("Soldier").AddComponent<InstantiateController> ();
 		soldier.speed = 5;
 		soldier.target = new[] { Scenes.Make ("Door").transform, Scenes.Make ("Seat").transform };
@@ -121,6 +122,8 @@ public class ParkingTests : SceneTest {
 		Assert.Equal (new Vector3 (0, 0, 5).ToString (), soldier.transform.position.ToString ());
 		PlayerLoop.Run (2);
 		Assert.True (soldier.transform.position.x > 4);
+		PlayerLoop.Run (2);
+		Assert.Equal (10, soldier.transform.position.x);
 	}
 
 	[Fact]
