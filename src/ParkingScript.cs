@@ -38,7 +38,7 @@ public class ParkingScript : MonoBehaviour {
 	public bool isLeft2 = false;
 	public bool isRight2 = false;
 	/// <summary>
-	/// Never read in the shown code.
+	/// Never read.
 	/// </summary>
 	private bool isParked = true;	
 
