@@ -22,12 +22,12 @@ public class AutoRotate : MonoBehaviour {
 	void OnTriggerEnter(Collider collider)
 	{
 		// Each Cube, Cube1 or Cube2 contact moves on to the next waypoint.
-		if((collider.gameObject).name =="Cube" || (collider.gameObject).name == "Cube1" || (collider.gameObject).name == "Cube2")
+		if(collider.gameObject.name =="Cube" || collider.gameObject.name == "Cube1" || collider.gameObject.name == "Cube2")
 		{
 				i = i + 1;
 		}
 
-		if (collider.gameObject.tag == "Left" || (collider.gameObject).name == "Right" || (collider.gameObject).name == "Left" || (collider.gameObject).name == "Right" || (collider.gameObject).name == "Left1" || (collider.gameObject).name == "Right1" || (collider.gameObject).name == "Left3" || (collider.gameObject).name == "Right3") 
+		if (collider.gameObject.tag == "Left" || collider.gameObject.name == "Right" || collider.gameObject.name == "Left" || collider.gameObject.name == "Right" || collider.gameObject.name == "Left1" || collider.gameObject.name == "Right1" || collider.gameObject.name == "Left3" || collider.gameObject.name == "Right3") 
 		{
 			// Touching a left or right marker hides this object, which also stops its Update.
 			gameObject.SetActive(false);

@@ -96,7 +96,6 @@ public class SteeringController : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		float tempVal = getRotation();
 		
 		if(!isPaused)
 		{
